@@ -102,7 +102,7 @@ using UnityEngine.SceneManagement;
 		if (string.Equals(args.purchasedProduct.definition.id, productNoAds, System.StringComparison.Ordinal))
         {
             PlayerPrefsX.SetBool(AppConstants.RemoveAds, false);
-            if (SceneManager.GetActiveScene().buildIndex == 1)
+            if (SceneManager.GetActiveScene().name == "MainMenu")
             {
                 GameObject.FindWithTag("mainmenu").GetComponent<main_menu_script>().CheckForBanner();
                 GameObject.FindWithTag("mainmenu").GetComponent<main_menu_script>().AdsPurchased();
@@ -123,7 +123,7 @@ using UnityEngine.SceneManagement;
 		// A product purchase attempt did not succeed. Check failureReason for more detail. Consider sharing 
 		// this reason with the user to guide their troubleshooting actions.
 		Debug.Log(string.Format("OnPurchaseFailed: FAIL. Product: '{0}', PurchaseFailureReason: {1}", product.definition.storeSpecificId, failureReason));
-        if (SceneManager.GetActiveScene().buildIndex == 1)
+        if (SceneManager.GetActiveScene().name == "MainMenu")
             GameObject.FindWithTag("mainmenu").GetComponent<main_menu_script>().AdsNotPurchased();
 	}
     }
