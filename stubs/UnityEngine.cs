@@ -205,8 +205,8 @@ namespace UnityEngine {
 		internal static void Load () {
 			values.Clear ();
 			if (System.IO.File.Exists (File))
-				foreach (var line in System.IO.File.ReadAllLines (File))
-					values [line.Split ('=') [0]] = int.Parse (line.Split ('=') [1]);
+				foreach (var pair in System.IO.File.ReadAllLines (File).Select (line => line.Split ('=')))
+					values [pair [0]] = int.Parse (pair [1]);
 		}
 	}
 
