@@ -12,6 +12,7 @@ public class AdmobAds : MonoBehaviour {
 	public BannerView bannerView;
 	
 	
+	private static AdmobAds instance;
 	private InterstitialAd interstitial;
 	private RewardBasedVideoAd rewardBasedVideo;
 	
@@ -27,8 +28,12 @@ public class AdmobAds : MonoBehaviour {
 	
 	void Awake() {
 		
-		// Keeping the object alive means a scene holding another copy would load a second banner
-		// and interstitial.
+		// Only the first copy is kept alive; a copy in a scene loaded again removes itself.
+		if (instance != null) {
+			Destroy(this.gameObject);
+			return;
+		}
+		instance = this;
 		DontDestroyOnLoad(this.gameObject);
 		
 	}
@@ -43,8 +48,11 @@ public class AdmobAds : MonoBehaviour {
 	
 	public void RequestBanner()  {
 		
-		// Only the Android ID is used, so the iOS fields have no effect here.
+#if UNITY_IOS
+		string adUnitId= iOSBanner;
+#else
 		string adUnitId= androidBanner;
+#endif
 		
 
 
@@ -71,7 +79,11 @@ public class AdmobAds : MonoBehaviour {
 
 	public void RequestInterstitial(){
 	
+#if UNITY_IOS
+		string adUnitId = iOSInterstitial;
+#else
 		string adUnitId = androidInterstitial;
+#endif
 		
 		
 		

@@ -69,6 +69,9 @@ public class MenuTests : Play {
 		ToMenu ("isFirstTime=1", "removeAds=0");
 		Assert.Contains ("ad: banner hidden", Printed);
 		Assert.Null (Find ("Btn_RemoveAds"));
+		Engine.Load ("Splash");
+		Run ("wait 0.04");
+		Assert.Single (Engine.Active (), g => g.tag == "Admob");
 	}
 
 	[Fact]
