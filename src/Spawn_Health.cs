@@ -13,7 +13,7 @@ public class Spawn_Health : MonoBehaviour {
 		// before or at death.
 		if (!this.H && this.gameObject.GetComponent<Invector.v_AIController>().currentHealth <= 1)
 		{
-			var obj = Instantiate(Resources.Load<GameObject>("Drink")) as GameObject;
+			var obj = Instantiate(Resources.Load<GameObject>("Drink"));
 			obj.transform.position = this.gameObject.transform.position;
 			// Overwrites the previous position, placing the drop one unit above the enemy.
 			obj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y+1,this.transform.position.z);

@@ -12,7 +12,7 @@ public class Spawn_Key : MonoBehaviour {
 	void Update () {
 		// Spawns the Key resource from Resources once when the enemy's health falls to 1 or below.
 		if (!this.H && this.gameObject.GetComponent<Invector.v_AIController> ().currentHealth <= 1) {
-			var obj = Instantiate(Resources.Load<GameObject>("Key")) as GameObject ;
+			var obj = Instantiate(Resources.Load<GameObject>("Key")) ;
 			obj.transform.position = this.gameObject.transform.position ;
 			// Lifts the key one unit above the enemy's position.
 			obj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y+1,this.transform.position.z);
