@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Spawn_Health : MonoBehaviour {
-	bool H = false;
+	bool spawned = false;
 	// Use this for initialization
 	void Start () {
 	
@@ -11,13 +11,13 @@ public class Spawn_Health : MonoBehaviour {
 	void Update () {
 		// The flag makes the drop happen once; the threshold of 1 rather than 0 spawns it just
 		// before or at death.
-		if (!this.H && this.gameObject.GetComponent<Invector.v_AIController>().currentHealth <= 1)
+		if (!this.spawned && this.gameObject.GetComponent<Invector.v_AIController>().currentHealth <= 1)
 		{
 			var obj = Instantiate(Resources.Load<GameObject>("Drink"));
 			obj.transform.position = this.gameObject.transform.position;
 			// Overwrites the previous position, placing the drop one unit above the enemy.
 			obj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y+1,this.transform.position.z);
-			this.H = true;
+			this.spawned = true;
 		}
 	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Spawn_Key : MonoBehaviour {
 
-	bool H = false ;
+	bool spawned = false ;
 	// Use this for initialization
 	void Start () {
 	
@@ -11,12 +11,12 @@ public class Spawn_Key : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Spawns the Key resource from Resources once when the enemy's health falls to 1 or below.
-		if (!this.H && this.gameObject.GetComponent<Invector.v_AIController> ().currentHealth <= 1) {
+		if (!this.spawned && this.gameObject.GetComponent<Invector.v_AIController> ().currentHealth <= 1) {
 			var obj = Instantiate(Resources.Load<GameObject>("Key")) ;
 			obj.transform.position = this.gameObject.transform.position ;
 			// Lifts the key one unit above the enemy's position.
 			obj.transform.position = new Vector3(this.transform.position.x, this.transform.position.y+1,this.transform.position.z);
-			this.H = true ;
+			this.spawned = true ;
 		}
 	}
 }
