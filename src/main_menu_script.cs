@@ -50,8 +50,7 @@ public class main_menu_script : MonoBehaviour {
 		
 		// Keeps the loading screen up for three seconds before loading begins.
 		yield return new WaitForSeconds(3f);
-		AsyncOperation asyn= 	SceneManager.LoadSceneAsync ("LevelSelection");
-		yield return asyn;
+		yield return SceneManager.LoadSceneAsync ("LevelSelection");
 
 	}
 	public void RateUS()
