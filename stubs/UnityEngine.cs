@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine, UnityEngine.SceneManagement, UnityEngine.UI): the objects,
-// components and services that the game's scripts and the host call, with the behaviour shared/design.md
-// lists. No rendering, physics, maths or audio beyond it; the player loop is in Engine.cs.
+// components and services that the game's scripts and the host call, with the behaviour the
+// scripts rely on. No rendering, physics, maths or audio beyond it; the player loop is in Engine.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
